@@ -167,6 +167,11 @@ namespace EvnoRex.Controls
 			}
 		}
 
+		public HtmlEditor()
+		{
+			InitializeComponent();
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && (components != null) )
@@ -556,6 +561,8 @@ namespace EvnoRex.Controls
 			this.axWebBrowser1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axWebBrowser1.OcxState")));
 			this.axWebBrowser1.Size = new System.Drawing.Size(504, 350);
 			this.axWebBrowser1.TabIndex = 2;
+			this.axWebBrowser1.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(this.axWebBrowser1_BeforeNavigate2);
+			this.axWebBrowser1.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.axWebBrowser1_DocumentComplete);
 			// 
 			// cmdCut2
 			// 
