@@ -88,6 +88,15 @@ namespace EvnoRex.Controls
 
                 expanded_ = value;
                 expanderPanel.Visible = expanded_;
+
+                if (expanded_)
+                    {
+                    OnControlExpanded(new ExpandablePanelEventArg(innerControl_));
+                    }
+                else
+                    {
+                    OnControlCollapsed(new ExpandablePanelEventArg(innerControl_));
+                    }
 				}
             }
 
