@@ -60,9 +60,9 @@ namespace EvnoRex.Controls
 
             if (candidateWord.IndexOf(':') >= 0)
             {
-                // This keeps the trimmed text that comes before the character preceding the first
-                // colon. For example, "ABC :X" gives "ABC".
-                candidateWordInitial = candidateWord.Substring(0, candidateWord.IndexOf(':') - 1).Trim();
+                // This keeps the trimmed text that comes before the first colon. For example,
+                // "ABC :X" and "ABC:X" both give "ABC".
+                candidateWordInitial = candidateWord.Substring(0, candidateWord.IndexOf(':')).Trim();
             }
 
             // When ignoreLengths is set, an exact initial part waives lengthWeight.
