@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Janus.Windows.UI;
 
 namespace Janus.Windows.UI.CommandBars
 {
@@ -128,7 +127,6 @@ namespace Janus.Windows.UI.CommandBars
         /// </summary>
         public void EndInit()
         {
-            Items.Clear();
             foreach (UICommand item in Commands)
             {
                 if (item.CommandType == CommandType.Separator)
