@@ -34,7 +34,9 @@ namespace EvnoRex.Controls.Tests
                 HtmlEditor editor = NewEditor(form);
                 Assert.Equal("<p>Hello</p>\n", editor.HTML);
 
+                object page = Browser(editor).Document;
                 editor.STYLE = "<style>p { color: blue }</style>";
+                Assert.NotSame(page, Browser(editor).Document);
                 Assert.Equal("<p>Hello</p>\n", editor.HTML);
 
                 Browser(editor).Text = "<p>Edited</p>";
