@@ -782,62 +782,61 @@ namespace EvnoRex.Controls
 		private void uiCommandManager1_CommandClick(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
 		{
 			HTMLDocumentClass doc = (HTMLDocumentClass) axWebBrowser1.Document;
-            // Bold matches by Key, so any command carrying the key "cmdBold" triggers it. The
-            // branches below match by reference to the manager's commands.
+            // The toolbar and menus hold their own command instances, so each branch matches by Key.
             if (e.Command.Key == cmdBold.Key)
             {
                 doc.execCommand("Bold",false, null);
             }
-			else if (e.Command==cmdNormal)
+			else if (e.Command.Key == cmdNormal.Key)
 			{
 				// Inline formatting is stripped first, then the block is reset to a paragraph, so
 				// a heading becomes plain normal text.
 				doc.execCommand("RemoveFormat",false, null);
 				doc.execCommand("FormatBlock",false, "<P>");
 			}
-			else if (e.Command==cmdItalic)
+			else if (e.Command.Key == cmdItalic.Key)
 			{
 				doc.execCommand("Italic",false, null);
 			}
-			else if (e.Command==cmdUnderline)
+			else if (e.Command.Key == cmdUnderline.Key)
 			{
 				doc.execCommand("Underline",false, null);
 			}
-			else if (e.Command==cmdList)
+			else if (e.Command.Key == cmdList.Key)
 			{
 				doc.execCommand("InsertOrderedList",false, null);
 			}
-			else if (e.Command==cmdHeader1)
+			else if (e.Command.Key == cmdHeader1.Key)
 			{
 				// Toolbar levels are shifted down one tag: Header 1 becomes H2, Header 2 becomes
 				// H3, and Header 3 becomes H4.
 				doc.execCommand("FormatBlock",false, "<H2>");
 			}
-			else if (e.Command==cmdHeader2)
+			else if (e.Command.Key == cmdHeader2.Key)
 			{
 				doc.execCommand("FormatBlock",false, "<H3>");
 			}
-			else if (e.Command==cmdHeader3)
+			else if (e.Command.Key == cmdHeader3.Key)
 			{
 				doc.execCommand("FormatBlock",false, "<H4>");
 			}
-			else if (e.Command==cmdCut)
+			else if (e.Command.Key == cmdCut.Key)
 			{
 				doc.execCommand("Cut",false, null);
 			}
-			else if (e.Command==cmdCopy)
+			else if (e.Command.Key == cmdCopy.Key)
 			{
 				doc.execCommand("Copy",false, null);
 			}
-			else if (e.Command==cmdPaste)
+			else if (e.Command.Key == cmdPaste.Key)
 			{
 				doc.execCommand("Paste",false, null);
 			}
-			else if (e.Command==cmdUndo)
+			else if (e.Command.Key == cmdUndo.Key)
 			{
 				doc.execCommand("Undo",false, null);
 			}
-			else if (e.Command==cmdRedo)
+			else if (e.Command.Key == cmdRedo.Key)
 			{
 				doc.execCommand("Redo",false, null);
 			}			

@@ -68,7 +68,7 @@ namespace EvnoRex.Controls.Tests
                 HTMLDocumentClass doc = (HTMLDocumentClass) Browser(editor).Document;
                 UICommandManager manager = editor.getCommandManager();
                 List<string> hostSaw = new List<string>();
-                manager.CommandClick += (s, e) => hostSaw.Add(e.Command.ToolTipText);
+                manager.CommandClick += (s, e) => hostSaw.Add(e.Command.Key);
 
                 UICommandBar toolbar = manager.TopRebar.Controls.OfType<UICommandBar>().Single();
                 foreach (ToolStripButton button in toolbar.Items.OfType<ToolStripButton>())
@@ -81,8 +81,8 @@ namespace EvnoRex.Controls.Tests
                     "Bold", "Italic", "Underline", "InsertOrderedList",
                     "Cut", "Copy", "Paste", "Undo", "Redo" }, doc.ExecutedCommands);
                 Assert.Equal(new[] {
-                    "Normal font size and formatting", "Header 1", "Header 2", "Header 3",
-                    "Bold", "Italic", "Underline", "List", "Cut", "Copy", "Paste", "Undo", "Redo" }, hostSaw);
+                    "cmdNormal", "cmdHeader1", "cmdHeader2", "cmdHeader3", "cmdBold", "cmdItalic",
+                    "cmdUnderline", "cmdList", "cmdCut", "cmdCopy", "cmdPaste", "cmdUndo", "cmdRedo" }, hostSaw);
             }
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for the Janus Windows Forms controls (Janus.Windows.UI.CommandBars), on plain Windows
 // Forms. A command bar's items only share a Key with the manager's commands: the bar shows each
 // item with the image and tooltip of the manager's command of that Key, and a click raises the
-// manager's CommandClick with that command.
+// manager's CommandClick with the bar's own item.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -138,7 +138,7 @@ namespace Janus.Windows.UI.CommandBars
                 UICommand command = CommandManager.Commands.Find(c => c.Key == item.Key);
                 ToolStripButton button = new ToolStripButton(command.Text, command.Image);
                 button.ToolTipText = command.ToolTipText;
-                button.Click += delegate { CommandManager.OnCommandClick(command); };
+                button.Click += delegate { CommandManager.OnCommandClick(item); };
                 Items.Add(button);
             }
         }
