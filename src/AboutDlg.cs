@@ -18,8 +18,8 @@ namespace EvnoRex.Controls
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
-		/// This is static, so the most recently constructed dialog decides what getProduct and
-		/// getCopyright read. Both need an AboutDlg to have been constructed first.
+		/// This is static, so the most recently constructed dialog decides what getProduct,
+		/// getCopyright and getVersionNumber read. They need an AboutDlg to have been constructed first.
 		/// </summary>
 		private static System.Reflection.Assembly callingAssembly_;
 
@@ -30,7 +30,7 @@ namespace EvnoRex.Controls
 			//
 			InitializeComponent();
 
-			// This must be set before getProduct and getCopyright run on the next lines.
+			// This must be set before getProduct, getVersionNumber and getCopyright run on the next lines.
 			callingAssembly_ = a;
 
 			this.labelProductAndVersion.Text = getProduct() + " Version " + getVersionNumber();
@@ -55,9 +55,8 @@ namespace EvnoRex.Controls
 
 		public static string getVersionNumber()
 			{
-			// This reads the version of the executing assembly, which is this library, not the
-			// assembly passed to the constructor.
-			System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+			// This reads the version of the assembly passed to the constructor, like getProduct.
+			System.Reflection.Assembly assembly = callingAssembly_;
 			System.Reflection.AssemblyName assemblyName = assembly.GetName();
 			System.Version objVersion = assemblyName.Version;
 			return objVersion.ToString();

@@ -24,7 +24,7 @@ namespace EvnoRex.Controls.Tests
         [Fact]
         public void ShowsThePassedAssemblysProductAndCopyrightAndClosesWithOk()
         {
-            string version = typeof(AboutDlg).Assembly.GetName().Version.ToString();
+            string version = typeof(AboutDlgTests).Assembly.GetName().Version.ToString();
             using (AboutDlg dlg = new AboutDlg(typeof(AboutDlgTests).Assembly))
             {
                 Assert.Equal("About Test Product", dlg.Text);
