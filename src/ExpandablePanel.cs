@@ -132,7 +132,13 @@ namespace EvnoRex.Controls
 
                 foreach(Control oldInnerControl in expanderPanel.Controls)
                     {
+                    foreach(Control oldContent in oldInnerControl.Controls)
+                        {
+                        oldContent.SizeChanged -= new EventHandler(InnerControl_SizeChanged);
+                        }
+                    oldInnerControl.Controls.Clear();
                     expanderPanel.Controls.Remove(oldInnerControl);
+                    oldInnerControl.Dispose();
                     }
 
                 // This is recorded so the first collapse and expand have a height to restore.
