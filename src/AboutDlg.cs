@@ -56,8 +56,7 @@ namespace EvnoRex.Controls
 		public static string getVersionNumber()
 			{
 			// This reads the version of the assembly passed to the constructor, like getProduct.
-			System.Reflection.Assembly assembly = callingAssembly_;
-			System.Reflection.AssemblyName assemblyName = assembly.GetName();
+			System.Reflection.AssemblyName assemblyName = callingAssembly_.GetName();
 			System.Version objVersion = assemblyName.Version;
 			return objVersion.ToString();
 			}
